@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using Logic;
-using DirectInput;
 using CalsaDex;
 
 namespace Garabox

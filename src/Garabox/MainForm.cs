@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Media;
-using Microsoft.DirectX.DirectSound;
 using Microsoft.DirectX.DirectInput;
 
 namespace Garabox

@@ -1,0 +1,10 @@
+namespace Garabox
+{
+	/// <summary>
+	/// Screens of GS_STATE; OnPaint's case 0 is play.
+	/// </summary>
+	public class GameState
+	{
+		public const int P_PLAY = 0;
+	}
+}
