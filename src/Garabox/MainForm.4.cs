@@ -295,7 +295,7 @@ namespace Garabox
 					{
 						switch (j)
 						{
-							case 0: q = 330; break;
+							case 0: q = 33; break;
 							case 1: q = 34; break;
 							case 2: q = 35; break;
 							case 3: q = 36; break;

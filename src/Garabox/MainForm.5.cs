@@ -239,6 +239,8 @@ namespace Garabox
 						bPlayOverlap[i] = false;
 					}
 				}
+				// With no box on a target, every box is left.
+				this.myMap.CUR_BOX = this.box_point;
 				for( int i = 0;i<this.box_point;i++)
 				{
 					if(Set_Box[B_TileX_[i],B_TileY_[i]] == 3 )
@@ -248,7 +250,7 @@ namespace Garabox
 						iOverlap++;
 						// For every box count this chain gives CUR_BOX = box_point - iOverlap. For
 						// example, 5 boxes with 2 on targets gives 3. It runs only for boxes on a
-						// target, so with no box on a target CUR_BOX is not updated here.
+						// target.
 						if(box_point == 3)
 						{
 							if(iOverlap == 1)

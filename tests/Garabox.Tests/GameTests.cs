@@ -150,6 +150,20 @@ namespace Garabox.Tests
 		}
 
 		[Fact]
+		public void BoxesLeftFollowTheTargets()
+		{
+			using (MainForm f = NewGame())
+			{
+				Game.Keys(f, "DRRUULUR");
+				Assert.Equal(2, Game.Map(f).CUR_BOX);
+				// Pushed off its target again: no box is on one.
+				Game.Keys(f, "DRU");
+				Assert.Equal(new Point(4, 2), Game.Box(f, 1));
+				Assert.Equal(3, Game.Map(f).CUR_BOX);
+			}
+		}
+
+		[Fact]
 		public void SpaceAndTheRetryItemRestartTheLevel()
 		{
 			using (MainForm f = NewGame())
