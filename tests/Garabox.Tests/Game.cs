@@ -79,7 +79,7 @@ namespace Garabox.Tests
 			{
 				Key(f, c == 'U' ? System.Windows.Forms.Keys.Up : c == 'D' ? System.Windows.Forms.Keys.Down :
 					c == 'L' ? System.Windows.Forms.Keys.Left : System.Windows.Forms.Keys.Right);
-				Paint(f);
+				Paint(f).Dispose();
 			}
 		}
 
@@ -106,10 +106,10 @@ namespace Garabox.Tests
 		// Runs the fade-out that follows a step onto the open warp, to its end.
 		public static void Warp(MainForm f)
 		{
-			Paint(f);
+			Paint(f).Dispose();
 			for (int i = 0; i < 40 && Get<short>(f, "fadeout_enable") == 0; i++)
 				Tick(f, "Ticker");
-			Paint(f);
+			Paint(f).Dispose();
 		}
 
 		// Runs an action that opens modal windows, closes each once it shows, and returns their
