@@ -9,13 +9,11 @@ namespace Microsoft.DirectX.DirectInput
 {
 	public enum DeviceClass
 	{
-		All = 0,
 		GameControl = 4
 	}
 
 	public enum EnumDevicesFlags
 	{
-		AllDevices = 0,
 		AttachedOnly = 1
 	}
 
@@ -28,18 +26,13 @@ namespace Microsoft.DirectX.DirectInput
 	public enum CooperativeLevelFlags
 	{
 		Exclusive = 1,
-		NonExclusive = 2,
-		Foreground = 4,
-		Background = 8
+		Foreground = 4
 	}
 
 	[Flags]
 	public enum DeviceObjectTypeFlags
 	{
-		RelativeAxis = 1,
-		AbsoluteAxis = 2,
-		Axis = 3,
-		PushButton = 4
+		Axis = 3
 	}
 
 	public enum ParameterHow
@@ -168,13 +161,13 @@ namespace Microsoft.DirectX.DirectInput
 
 	public class Device
 	{
-		private Guid instance;
+		private DeviceInstance controller;
 		private bool acquired = false;
 		private DeviceProperties properties = new DeviceProperties();
 
 		public Device(Guid instance)
 		{
-			this.instance = instance;
+			this.controller = Manager.Find(instance);
 		}
 
 		public void SetDataFormat(DeviceDataFormat format)
@@ -191,8 +184,8 @@ namespace Microsoft.DirectX.DirectInput
 			get
 			{
 				return new DeviceObjectInstance[] {
-					new DeviceObjectInstance((int)DeviceObjectTypeFlags.AbsoluteAxis),
-					new DeviceObjectInstance((int)DeviceObjectTypeFlags.AbsoluteAxis | 0x100) };
+					new DeviceObjectInstance((int)DeviceObjectTypeFlags.Axis),
+					new DeviceObjectInstance((int)DeviceObjectTypeFlags.Axis | 0x100) };
 			}
 		}
 
@@ -203,8 +196,6 @@ namespace Microsoft.DirectX.DirectInput
 
 		public void Acquire()
 		{
-			if (Manager.Find(this.instance) == null)
-				throw new InputLostException();
 			this.acquired = true;
 		}
 
@@ -217,21 +208,15 @@ namespace Microsoft.DirectX.DirectInput
 		{
 			if (!this.acquired)
 				throw new NotAcquiredException();
-			if (Manager.Find(this.instance) == null)
-			{
-				this.acquired = false;
-				throw new InputLostException();
-			}
 		}
 
 		public JoystickState CurrentJoystickState
 		{
 			get
 			{
-				DeviceInstance controller = Manager.Find(this.instance);
-				if (!this.acquired || controller == null)
+				if (!this.acquired)
 					throw new NotAcquiredException();
-				return controller.State;
+				return this.controller.State;
 			}
 		}
 	}

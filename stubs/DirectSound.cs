@@ -8,14 +8,12 @@ namespace Microsoft.DirectX.DirectSound
 {
 	public enum CooperativeLevel
 	{
-		Normal = 1,
 		Priority = 2
 	}
 
 	[Flags]
 	public enum BufferPlayFlags
 	{
-		Default = 0,
 		Looping = 1
 	}
 
