@@ -11,7 +11,7 @@ namespace Garabox
     {
         /// <summary>
         /// Per-frame joystick handler. It moves the player at most one tile per axis on a grid
-        /// whose edge checks allow tile 0 to 15 on both axes, pushing a box ahead when allowed. It
+        /// whose edge checks allow tile 0 to 14 on both axes, pushing a box ahead when allowed. It
         /// then scans the button bytes for restart and new game. The vertical and horizontal blocks
         /// are tested independently, so one call can take a vertical step and a horizontal step,
         /// each counted as a move.
@@ -39,7 +39,7 @@ namespace Garabox
                         // while j_up is set. Smaller readings do nothing. A Set_Walk value of 2
                         // marks a tile the player cannot enter, and row 0 is the top edge. A box
                         // in the target tile is handled below, before the player moves.
-                        if (Set_Walk[C_TileX, (C_TileY - 1)] != 2 && C_TileY != 0)
+                        if (C_TileY != 0 && Set_Walk[C_TileX, (C_TileY - 1)] != 2)
                         {
                             // Box 0 sits directly above the player. It moves only if the tile
                             // beyond it holds no other box and its Set_Box value is not 2.
@@ -293,10 +293,10 @@ namespace Garabox
                     /* DOWN*/
                     if (state.Y == 1000 && j_down == true)
                     {
-                        // Down needs state.Y exactly 1000 and j_down set. Row 15 is the bottom
+                        // Down needs state.Y exactly 1000 and j_down set. Row 14 is the bottom
                         // edge. Positive Y points down, matching pixel rows, which grow by 32 per
                         // tile.
-                        if (Set_Walk[C_TileX, (C_TileY + 1)] != 2 && C_TileY != 15)
+                        if (C_TileY != 14 && Set_Walk[C_TileX, (C_TileY + 1)] != 2)
                         {
                             // Box 0 is directly below the player. The same push rules as up apply,
                             // with +1 on Y in place of -1.
@@ -532,7 +532,7 @@ namespace Garabox
                         // Left needs state.X exactly -1000 and j_left set. Column 0 is the left
                         // edge. Horizontal pushes change only X, so B_PosX_ is rewritten and
                         // B_PosY_ is left as it is.
-                        if (Set_Walk[(C_TileX - 1), C_TileY] != 2 && C_TileX != 0)
+                        if (C_TileX != 0 && Set_Walk[(C_TileX - 1), C_TileY] != 2)
                         {
                             // Box 0 is directly to the left of the player and on the same row.
                             if (C_TileX - 1 == B_TileX_[0] && C_TileY == B_TileY_[0])
@@ -763,9 +763,9 @@ namespace Garabox
                     /* RIGHT*/
                     if (state.X == 1000 && j_right == true)
                     {
-                        // Right needs state.X exactly 1000 and j_right set. Column 15 is the right
+                        // Right needs state.X exactly 1000 and j_right set. Column 14 is the right
                         // edge.
-                        if (Set_Walk[(C_TileX + 1), C_TileY] != 2 && C_TileX != 15)
+                        if (C_TileX != 14 && Set_Walk[(C_TileX + 1), C_TileY] != 2)
                         {
                             // Box 0 is directly to the right of the player and on the same row.
                             if (C_TileX + 1 == B_TileX_[0] && C_TileY == B_TileY_[0])

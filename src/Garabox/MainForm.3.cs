@@ -33,7 +33,7 @@ namespace Garabox
 						// The target tile must not be a 2 in Set_Walk, and the player must not be
 						// on row 0. Otherwise the key is ignored: nothing moves, no sound plays,
 						// and the move count stays the same.
-						if(Set_Walk[C_TileX,C_TileY-1] != 2 && C_TileY !=0)
+						if(C_TileY !=0 && Set_Walk[C_TileX,C_TileY-1] != 2)
 						{
 							// Each of the ten boxes is tested in turn to see whether it sits on
 							// the tile the player is stepping into. Only a box there is pushed.
@@ -272,8 +272,8 @@ namespace Garabox
 						//down
 					case "DOWN":
 						// This mirrors UP. The target must not be a 2 in Set_Walk, and the player
-						// must not already be on row 15.
-						if(Set_Walk[C_TileX,C_TileY+1] != 2 && C_TileY !=15 )
+						// must not already be on row 14.
+						if(C_TileY !=14 && Set_Walk[C_TileX,C_TileY+1] != 2)
 						{
 							// Only a box directly below the player is pushed.
 							if( C_TileX == B_TileX_[0] && C_TileY+1 == B_TileY_[0] )
@@ -506,7 +506,7 @@ namespace Garabox
 					case "LEFT":
 						// This mirrors UP on the X axis. The target column must be walkable, and
 						// the player must not be on column 0.
-						if(Set_Walk[C_TileX-1,C_TileY] != 2 && C_TileX !=0)
+						if(C_TileX !=0 && Set_Walk[C_TileX-1,C_TileY] != 2)
 						{
 							// Only a box directly left of the player is pushed.
 							if( C_TileX-1 == B_TileX_[0] && C_TileY == B_TileY_[0] )
@@ -738,8 +738,8 @@ namespace Garabox
 						//right
 					case "RIGHT":
 						// The target column must be walkable, and the player must not already be
-						// on column 15.
-						if(Set_Walk[C_TileX+1,C_TileY] != 2 && C_TileX !=15 )
+						// on column 14.
+						if(C_TileX !=14 && Set_Walk[C_TileX+1,C_TileY] != 2)
 						{
 							// Only a box directly right of the player is pushed.
 							if( C_TileX+1 == B_TileX_[0] && C_TileY == B_TileY_[0] )

@@ -635,7 +635,9 @@ namespace Garabox
 				}
 				this.ofdOpen.Filter = filterText;
 				this.ofdOpen.Title = "Load Dungeon";
-				this.ofdOpen.ShowDialog(this);
+				// A cancelled dialog loads nothing, not the file chosen last time.
+				if(this.ofdOpen.ShowDialog(this) != DialogResult.OK)
+					return;
                 
 				//Read File.
 				FileStream myFile = new FileStream(this.ofdOpen.FileName,FileMode.Open,FileAccess.Read);
@@ -674,6 +676,7 @@ namespace Garabox
 			}
 			catch (Exception e)
 			{
+				MessageBox.Show(e.Message, "Load Dungeon");
 			}
 			// Both fade flags are reset even when loading fails, so the next fades start from the
 			// start.

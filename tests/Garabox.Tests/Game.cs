@@ -112,9 +112,9 @@ namespace Garabox.Tests
 			Paint(f).Dispose();
 		}
 
-		// Runs an action that opens modal windows, closes each once it shows, and returns their
-		// captions with the texts they hold.
-		public static List<string> Dialogs(Action action)
+		// Runs an action that opens modal windows, closes or, with accept, accepts each once it
+		// shows, and returns their captions with the texts they hold.
+		public static List<string> Dialogs(Action action, bool accept = false)
 		{
 			List<string> seen = new List<string>();
 			EventHandler idle = delegate
@@ -129,7 +129,10 @@ namespace Garabox.Tests
 						if (f.FieldType == typeof(string))
 							seen.Add((string)f.GetValue(open));
 					}
-					open.Close();
+					if (accept)
+						open.AcceptButton.PerformClick();
+					else
+						open.Close();
 				}
 			};
 			Application.Idle += idle;

@@ -146,6 +146,15 @@ namespace Garabox.Tests
 				Assert.Equal(new Point(2, 1), Game.Box(f, 0));
 				Assert.Equal(new Point(2, 2), Game.Player(f));
 				Assert.Equal(6, map.CUR_MOVE);
+				// The map's edge stops the step.
+				Game.Set(f, "C_TileX", 0);
+				Game.Set(f, "C_TileY", 0);
+				Game.Keys(f, "UL");
+				Assert.Equal(new Point(0, 0), Game.Player(f));
+				Game.Set(f, "C_TileX", 14);
+				Game.Set(f, "C_TileY", 14);
+				Game.Keys(f, "DR");
+				Assert.Equal(new Point(14, 14), Game.Player(f));
 			}
 		}
 
@@ -189,15 +198,20 @@ namespace Garabox.Tests
 				Dungeon.MAP map = Game.Map(f);
 				OpenFileDialog ofd = Game.Get<OpenFileDialog>(f, "ofdOpen");
 				ofd.FileName = Game.SaveFile(map.MAP_PASSWORD[2] + 555);
-				Game.Dialogs(() => Game.Get<MenuItem>(f, "menuItem2").PerformClick());
+				Game.Dialogs(() => Game.Get<MenuItem>(f, "menuItem2").PerformClick(), true);
 				Assert.Equal(3, Game.State(f));
 				Assert.Equal(2, map.CUR_DUNGEON);
 				Game.Paint(f);
 				Game.Load(f);
 				Assert.Equal(0, Game.State(f));
+				// A cancelled dialog leaves the game as it is.
+				Game.Keys(f, "D");
+				Game.Dialogs(() => Game.Get<MenuItem>(f, "menuItem2").PerformClick());
+				Assert.Equal(0, Game.State(f));
+				Assert.Equal(1, map.CUR_MOVE);
 				// Past index 14 the unregistered player gets the registration screen.
 				ofd.FileName = Game.SaveFile(map.MAP_PASSWORD[15] + 555);
-				Game.Dialogs(() => Game.Get<MenuItem>(f, "menuItem2").PerformClick());
+				Game.Dialogs(() => Game.Get<MenuItem>(f, "menuItem2").PerformClick(), true);
 				Assert.Equal(2, Game.State(f));
 				Assert.Equal(2, map.CUR_DUNGEON);
 			}
