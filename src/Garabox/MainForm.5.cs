@@ -555,9 +555,13 @@ namespace Garabox
 				System.Drawing.Font vDXFont2 = new System.Drawing.Font("Arial",10);
 				System.Drawing.Font jFont = new System.Drawing.Font("Arial",10);
 				// The star's x is speed_up - 20.
-				g.DrawString("*",jFont, new SolidBrush(Color.Orange), 13 + speed_up - 33,16);
-				g.DrawString("UNREGISTERED",vDXFont1,new SolidBrush(Color.White),14,10);
-				g.DrawString(": v e r s i o n",vDXFont2,new SolidBrush(Color.Red),32,26);
+				g.DrawString("*",jFont, Brushes.Orange, 13 + speed_up - 33,16);
+				g.DrawString("UNREGISTERED",vDXFont1,Brushes.White,14,10);
+				g.DrawString(": v e r s i o n",vDXFont2,Brushes.Red,32,26);
+				// The fonts are made each frame, so each is released here.
+				vDXFont1.Dispose();
+				vDXFont2.Dispose();
+				jFont.Dispose();
 			}
 			//Fade Out
 			if(this.bd_fadeout == true && fadeout_enable != 1)
@@ -626,6 +630,7 @@ namespace Garabox
 		private void openMapFile()
 		{
 			bPlayOrder = true;
+			FileStream myFile = null;
 			try
 			{
 				// A first use with no chosen folder starts the dialog in the "level" folder.
@@ -640,7 +645,7 @@ namespace Garabox
 					return;
                 
 				//Read File.
-				FileStream myFile = new FileStream(this.ofdOpen.FileName,FileMode.Open,FileAccess.Read);
+				myFile = new FileStream(this.ofdOpen.FileName,FileMode.Open,FileAccess.Read);
 				BinaryReader reader = new BinaryReader(myFile);
 				
 				//monitor
@@ -677,6 +682,12 @@ namespace Garabox
 			catch (Exception e)
 			{
 				MessageBox.Show(e.Message, "Load Dungeon");
+			}
+			finally
+			{
+				// The file is closed when the read fails too.
+				if(myFile != null)
+					myFile.Close();
 			}
 			// Both fade flags are reset even when loading fails, so the next fades start from the
 			// start.
