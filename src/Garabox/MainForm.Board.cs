@@ -158,8 +158,8 @@ namespace Garabox
 		//When Open the warp.
 		private void OpenWarp(Graphics g,int warp_x,int warp_y)
 		{
-			// iw picks one of six warp frames. Any value outside 0..5 draws nothing.
-			switch(iw)
+			// warp_frame picks one of six warp frames. Any value outside 0..5 draws nothing.
+			switch(warp_frame)
 			{
 				case 0:
 					g.DrawImage(this.warp1,(warp_x*32),(warp_y*32));
@@ -458,9 +458,9 @@ namespace Garabox
 									
 									//Save to file
 									FileStream myFile;
-									BinaryWriter myWirte;
+									BinaryWriter myWriter;
 									myFile	= null;
-									myWirte	= null;
+									myWriter	= null;
 									// The folder comes from where the current level's file exists:
 									// "level/" beside the working directory, or else "../level/".
 									// The next file's name is zero-padded below 10, so CUR_DUNGEON
@@ -471,12 +471,12 @@ namespace Garabox
 										if((this.myMap.CUR_DUNGEON + 1) < 10)
 										{
 											myFile = new FileStream("level/level_0" + (this.myMap.CUR_DUNGEON + 1) + ".nui", FileMode.Create);
-											myWirte = new BinaryWriter(myFile);
+											myWriter = new BinaryWriter(myFile);
 										}
 										else
 										{
 											myFile = new FileStream("level/level_" + (this.myMap.CUR_DUNGEON + 1) + ".nui", FileMode.Create);
-											myWirte = new BinaryWriter(myFile);
+											myWriter = new BinaryWriter(myFile);
 										}
 									}
 									else
@@ -484,21 +484,21 @@ namespace Garabox
 										if((this.myMap.CUR_DUNGEON + 1) < 10)
 										{
 											myFile = new FileStream("../level/level_0" + (this.myMap.CUR_DUNGEON + 1) + ".nui", FileMode.Create);
-											myWirte = new BinaryWriter(myFile);
+											myWriter = new BinaryWriter(myFile);
 										}
 										else
 										{
 											myFile = new FileStream("../level/level_" + (this.myMap.CUR_DUNGEON + 1) + ".nui", FileMode.Create);
-											myWirte = new BinaryWriter(myFile);
+											myWriter = new BinaryWriter(myFile);
 										}
 									}
 									// The saved value is the password of CUR_DUNGEON plus 555, and
 									// openMapFile subtracts 555 before VerifyPassword. Both
 									// offsets must change together or older code files stop
 									// loading.
-									myWirte.Write(this.myMap.MAP_PASSWORD[this.myMap.CUR_DUNGEON] + 555);
+									myWriter.Write(this.myMap.MAP_PASSWORD[this.myMap.CUR_DUNGEON] + 555);
 									myFile.Close();
-									myWirte.Close();
+									myWriter.Close();
 									this.OpenSoundWarp = false;
 									CalsaDex.SoundFX.StopAllSound();
 								} 

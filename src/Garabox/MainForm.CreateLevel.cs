@@ -39,15 +39,15 @@
                 this.myMap.CUR_BOX = 0;
                 this.iAnimate = 0;
 
-                // temp is the flat read index into the chosen layout table. It is set to zero
+                // table_pos is the flat read index into the chosen layout table. It is set to zero
                 // again in the loop header below, so both resets must stay in step.
-                this.temp = 0;
+                this.table_pos = 0;
 
 		        this.box_point = 0;
 
 		        // x and y are fields, not locals. After this loop, and after the loading loop,
 		        // both are left at 15.
-		        for(this.temp = 0, this.y = 0; this.y < 15; this.y++){
+		        for(this.table_pos = 0, this.y = 0; this.y < 15; this.y++){
 			        for(this.x = 0; this.x < 15; this.x++){
 				        // Clearing first matters mainly for a level number with no matching case.
 				        // Without it, the grids would keep the previous level's tiles, because the
@@ -74,7 +74,7 @@
 		        this.myMap.CUR_DUNGEON = current_dungeon;
 
 		        // Each layout table is read in row-major order: y is the outer loop, x the inner
-		        // one, and temp goes up by one per cell. So temp = y * 15 + x. For example, x = 3,
+		        // one, and table_pos goes up by one per cell. So table_pos = y * 15 + x. For example, x = 3,
 		        // y = 2 reads entry 33. The last cell, x = 14, y = 14, reads entry 224. Each table
 		        // must therefore hold at least 225 entries. Swapping the loops would transpose
 		        // every level.
@@ -90,594 +90,594 @@
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] = 
-                                this.myMap.DATA1[this.temp];	break;
+                                this.myMap.DATA1[this.table_pos];	break;
 				            case 1:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] = 
-                                this.myMap.DATA2[this.temp];	break;
+                                this.myMap.DATA2[this.table_pos];	break;
 				            case 2:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] = 
-                                this.myMap.DATA3[this.temp];	break;
+                                this.myMap.DATA3[this.table_pos];	break;
 				            case 3:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA4[this.temp];
+                                this.myMap.DATA4[this.table_pos];
 					            break;
 				            case 4:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA5[this.temp];
+                                this.myMap.DATA5[this.table_pos];
 					            break;
 				            case 5:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA6[this.temp];	break;
+                                this.myMap.DATA6[this.table_pos];	break;
 				            case 6:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA7[this.temp];	break;
+                                this.myMap.DATA7[this.table_pos];	break;
 				            case 7:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] =
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA8[this.temp];	break;
+                                this.myMap.DATA8[this.table_pos];	break;
 				            case 8:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA9[this.temp];	break;
+                                this.myMap.DATA9[this.table_pos];	break;
 				            case 9:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA10[this.temp];
+                                this.myMap.DATA10[this.table_pos];
 					            break;
 				            case 10:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA11[this.temp];
+                                this.myMap.DATA11[this.table_pos];
 					            break;
 				            case 11:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA12[this.temp];
+                                this.myMap.DATA12[this.table_pos];
 					            break;
 				            case 12:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA13[this.temp];
+                                this.myMap.DATA13[this.table_pos];
 					            break;
 				            case 13:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA14[this.temp];
+                                this.myMap.DATA14[this.table_pos];
 					            break;
 				            case 14:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA15[this.temp];
+                                this.myMap.DATA15[this.table_pos];
 					            break;
 				            case 15:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA16[this.temp];
+                                this.myMap.DATA16[this.table_pos];
 					            break;
 				            case 16:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA17[this.temp];
+                                this.myMap.DATA17[this.table_pos];
 					            break;
 				            case 17:   
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA18[this.temp];
+                                this.myMap.DATA18[this.table_pos];
 					            break;
 				            case 18:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA19[this.temp];
+                                this.myMap.DATA19[this.table_pos];
 					            break;
 				            case 19:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA20[this.temp];
+                                this.myMap.DATA20[this.table_pos];
 					            break;
 				            case 20:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA21[this.temp];
+                                this.myMap.DATA21[this.table_pos];
 					            break;
 				            case 21:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA22[this.temp];
+                                this.myMap.DATA22[this.table_pos];
 					            break;
 				            case 22:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA23[this.temp];
+                                this.myMap.DATA23[this.table_pos];
 					            break;
 				            case 23:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA24[this.temp];
+                                this.myMap.DATA24[this.table_pos];
 					            break;
 				            case 24:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA25[this.temp];
+                                this.myMap.DATA25[this.table_pos];
 					            break;
 				            case 25:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA26[this.temp];
+                                this.myMap.DATA26[this.table_pos];
 					            break;
 				            case 26:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA27[this.temp];
+                                this.myMap.DATA27[this.table_pos];
 					            break;
 				            case 27:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA28[this.temp];
+                                this.myMap.DATA28[this.table_pos];
 					            break;
 				            case 28:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA29[this.temp];
+                                this.myMap.DATA29[this.table_pos];
 					            break;
 				            case 29:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA30[this.temp];
+                                this.myMap.DATA30[this.table_pos];
 					            break;
 				            case 30:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA31[this.temp];
+                                this.myMap.DATA31[this.table_pos];
 					            break;
 				            case 31:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA32[this.temp];
+                                this.myMap.DATA32[this.table_pos];
 					            break;
 				            case 32:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA33[this.temp];
+                                this.myMap.DATA33[this.table_pos];
 					            break;
 				            case 33:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA34[this.temp];
+                                this.myMap.DATA34[this.table_pos];
 					            break;
 				            case 34:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA35[this.temp];
+                                this.myMap.DATA35[this.table_pos];
 					            break;
 				            case 35:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA36[this.temp];
+                                this.myMap.DATA36[this.table_pos];
 					            break;
 				            case 36:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA37[this.temp];
+                                this.myMap.DATA37[this.table_pos];
 					            break;
 				            case 37:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA38[this.temp];
+                                this.myMap.DATA38[this.table_pos];
 					            break;
 				            case 38:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA39[this.temp];
+                                this.myMap.DATA39[this.table_pos];
 					            break;
 				            case 39:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA40[this.temp];
+                                this.myMap.DATA40[this.table_pos];
 					            break;
 				            case 40:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA41[this.temp];
+                                this.myMap.DATA41[this.table_pos];
 					            break;
 				            case 41:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA42[this.temp];
+                                this.myMap.DATA42[this.table_pos];
 					            break;
 				            case 42:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA43[this.temp];
+                                this.myMap.DATA43[this.table_pos];
 					            break;
 				            case 43:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA44[this.temp];
+                                this.myMap.DATA44[this.table_pos];
 					            break;
 				            case 44:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA45[this.temp];
+                                this.myMap.DATA45[this.table_pos];
 					            break;
 				            case 45:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA46[this.temp];
+                                this.myMap.DATA46[this.table_pos];
 					            break;
 				            case 46:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA47[this.temp];
+                                this.myMap.DATA47[this.table_pos];
 					            break;
 				            case 47:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA48[this.temp];
+                                this.myMap.DATA48[this.table_pos];
 					            break;
 				            case 48:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA49[this.temp];
+                                this.myMap.DATA49[this.table_pos];
 					            break;
 				            case 49:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA50[this.temp];
+                                this.myMap.DATA50[this.table_pos];
 					            break;
 				            case 50:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA51[this.temp];
+                                this.myMap.DATA51[this.table_pos];
 					            break;
 				            case 51:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA52[this.temp];
+                                this.myMap.DATA52[this.table_pos];
 					            break;
 				            case 52:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA53[this.temp];
+                                this.myMap.DATA53[this.table_pos];
 					            break;
 				            case 53:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA54[this.temp];
+                                this.myMap.DATA54[this.table_pos];
 					            break;
 				            case 54:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA55[this.temp];
+                                this.myMap.DATA55[this.table_pos];
 					            break;
 				            case 55:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA56[this.temp];
+                                this.myMap.DATA56[this.table_pos];
 					            break;
 				            case 56:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA57[this.temp];
+                                this.myMap.DATA57[this.table_pos];
 					            break;
 				            case 57:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA58[this.temp];
+                                this.myMap.DATA58[this.table_pos];
 					            break;
 				            case 58:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA59[this.temp];
+                                this.myMap.DATA59[this.table_pos];
 					            break;
 				            case 59:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA60[this.temp];
+                                this.myMap.DATA60[this.table_pos];
 					            break;
 				            case 60:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA61[this.temp];
+                                this.myMap.DATA61[this.table_pos];
 					            break;
 				            case 61:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA62[this.temp];
+                                this.myMap.DATA62[this.table_pos];
 					            break;
 				            case 62:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA63[this.temp];
+                                this.myMap.DATA63[this.table_pos];
 					            break;
 				            case 63:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA64[this.temp];
+                                this.myMap.DATA64[this.table_pos];
 					            break;
 				            case 64:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA65[this.temp];
+                                this.myMap.DATA65[this.table_pos];
 					            break;
 				            case 65:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA66[this.temp];
+                                this.myMap.DATA66[this.table_pos];
 					            break;
 				            case 66:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA67[this.temp];
+                                this.myMap.DATA67[this.table_pos];
 					            break;
 				            case 67:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA68[this.temp];
+                                this.myMap.DATA68[this.table_pos];
 					            break;
 				            case 68:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA69[this.temp];
+                                this.myMap.DATA69[this.table_pos];
 					            break;
 				            case 69:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA70[this.temp];
+                                this.myMap.DATA70[this.table_pos];
 					            break;
 				            case 70:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA71[this.temp];
+                                this.myMap.DATA71[this.table_pos];
 					            break;
 				            case 71:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA72[this.temp];
+                                this.myMap.DATA72[this.table_pos];
 					            break;
 				            case 72:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA73[this.temp];
+                                this.myMap.DATA73[this.table_pos];
 					            break;
 				            case 73:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA74[this.temp];
+                                this.myMap.DATA74[this.table_pos];
 					            break;
 				            case 74:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA75[this.temp];
+                                this.myMap.DATA75[this.table_pos];
 					            break;
 				            case 75:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA76[this.temp];
+                                this.myMap.DATA76[this.table_pos];
 					            break;
 				            case 76:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA77[this.temp];
+                                this.myMap.DATA77[this.table_pos];
 					            break;
 				            case 77:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA78[this.temp];
+                                this.myMap.DATA78[this.table_pos];
 					            break;
 				            case 78:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA79[this.temp];
+                                this.myMap.DATA79[this.table_pos];
 					            break;
 				            case 79:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA80[this.temp];
+                                this.myMap.DATA80[this.table_pos];
 					            break;
 				            case 80:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA81[this.temp];
+                                this.myMap.DATA81[this.table_pos];
 					            break;
 				            case 81:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA82[this.temp];
+                                this.myMap.DATA82[this.table_pos];
 					            break;
 				            case 82:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA83[this.temp];
+                                this.myMap.DATA83[this.table_pos];
 					            break;
 				            case 83:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA84[this.temp];
+                                this.myMap.DATA84[this.table_pos];
 					            break;
 				            case 84:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA85[this.temp];
+                                this.myMap.DATA85[this.table_pos];
 					            break;
 				            case 85:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA86[this.temp];
+                                this.myMap.DATA86[this.table_pos];
 					            break;
 				            case 86:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA87[this.temp];
+                                this.myMap.DATA87[this.table_pos];
 					            break;
 				            case 87:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA88[this.temp];
+                                this.myMap.DATA88[this.table_pos];
 					            break;
 				            case 88:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA89[this.temp];
+                                this.myMap.DATA89[this.table_pos];
 					            break;
 				            case 89:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA90[this.temp];
+                                this.myMap.DATA90[this.table_pos];
 					            break;
 				            case 90:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA91[this.temp];
+                                this.myMap.DATA91[this.table_pos];
 					            break;
 				            case 91:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA92[this.temp];
+                                this.myMap.DATA92[this.table_pos];
 					            break;
 				            case 92:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA93[this.temp];
+                                this.myMap.DATA93[this.table_pos];
 					            break;
 				            case 93:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA94[this.temp];
+                                this.myMap.DATA94[this.table_pos];
 					            break;
 				            case 94:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA95[this.temp];
+                                this.myMap.DATA95[this.table_pos];
 					            break;
 				            case 95:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA96[this.temp];
+                                this.myMap.DATA96[this.table_pos];
 					            break;
 				            case 96:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA97[this.temp];
+                                this.myMap.DATA97[this.table_pos];
 					            break;
 				            case 97:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA98[this.temp];
+                                this.myMap.DATA98[this.table_pos];
 					            break;
 				            case 98:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA99[this.temp];
+                                this.myMap.DATA99[this.table_pos];
 					            break;
 				            case 99:    
 					            this.Set_Level[this.x,this.y] = 
 					            this.Set_Walk [this.x,this.y] = 
                                 this.Set_Box [this.x,this.y] =
-                                this.myMap.DATA100[this.temp];
+                                this.myMap.DATA100[this.table_pos];
 					            break;
 				        }
 
@@ -778,8 +778,8 @@
 					        this.box_point ++;
 				         }
 				        // Incremented for every cell, including cells whose level number had no
-				        // matching case. This keeps temp equal to y * 15 + x throughout the scan.
-				        this.temp++;
+				        // matching case. This keeps table_pos equal to y * 15 + x throughout the scan.
+				        this.table_pos++;
 			        }//for
 		        }//for
             }

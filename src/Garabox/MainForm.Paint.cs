@@ -62,7 +62,7 @@ namespace Garabox
 			}
 			// speed_up swings between about 50 and 128 in steps of 2. It drives both the alpha and
 			// the red channel of the status panel brush.
-			if (increate)
+			if (increase)
 			{
 				if (speed_up < 128)
 				{
@@ -70,7 +70,7 @@ namespace Garabox
 				}
 				else
 				{
-					increate = false;
+					increase = false;
 				}
 			}
 			else
@@ -78,7 +78,7 @@ namespace Garabox
 				speed_up-=2;
 				if (speed_up < 50)
 				{
-					increate = true;
+					increase = true;
 				}
 			}
 			this.Invalidate();
@@ -106,9 +106,9 @@ namespace Garabox
 			matrix_pos3++;
 			GetData();
 			b_warp = !b_warp;
-			iw++;
-			// iw cycles through 0..5.
-			if (iw>5) iw=0;
+			warp_frame++;
+			// warp_frame cycles through 0..5.
+			if (warp_frame>5) warp_frame=0;
 		}
 
 		private void Loading(object Sender, EventArgs e)

@@ -50,7 +50,7 @@ namespace Garabox
 		private System.Drawing.Image				extension_logo = System.Drawing.Image.FromFile("images/extension_logo.gif");
 
 		public	bool			Open_the_Warp = false;
-		private int				iw            = 0;
+		private int				warp_frame    = 0;
         private int             x_loading     = 1;
         public  bool            flag_overlap  = true;
 		public bool			b_warp_open = false;
@@ -132,8 +132,8 @@ namespace Garabox
 		public int [,] Set_Walk2  = new int [15 ,15] ;
 		public int [,] Set_Box2   = new int [15 ,15] ;
 		
-		//Left and Right move temp
-		public int temp ;
+		//Read index into the level table that CreateLevel copies
+		public int table_pos ;
 
 		//The Location of the char
 		public int x;
@@ -172,7 +172,7 @@ namespace Garabox
 
 		//For throwing the rock
 		public bool space ;
-        public bool increate ;
+        public bool increase ;
 
 		//If rock is already 
 		public bool b_down ;
