@@ -1,7 +1,7 @@
 namespace Garabox
 {
 	/// <summary>
-	/// Screens of GS_STATE; OnPaint's case 0 is play.
+	/// Screens of GS_STATE; 0 is play.
 	/// </summary>
 	public class GameState
 	{

@@ -37,31 +37,31 @@ namespace Garabox
 				System.Drawing.Font vDXFont3 = new System.Drawing.Font("Arial Black",20);
 
 				g.DrawImage(this.credits,0 , 0);
-				g.DrawString("Garabox",vDXFont2,new SolidBrush(Color.White),186,(float)this.scr_y);
-				g.DrawString("was developed by",vDXFont1, new SolidBrush(Color.White), 240,(float)this.scr_y + 60);
-				g.DrawString("   BLUEPINE CO.,LTD.",vDXFont3, new SolidBrush(Color.White), 126,(float)this.scr_y + 75);	
-				g.DrawString("~~~~~~~~~~~~~~~~~~~~",vDXFont1, new SolidBrush(Color.White), 210,(float)this.scr_y + 150);
-				g.DrawString("Game Programmer - Alex Sample",vDXFont1, new SolidBrush(Color.White),167,(float)this.scr_y + 210);
-				g.DrawString("Game Graphics - Alex Sample",vDXFont1, new SolidBrush(Color.White),175,(float)this.scr_y + 300);
-				g.DrawString("Game Design - Alex Sample",vDXFont1, new SolidBrush(Color.White),180,(float)this.scr_y + 390);
-				g.DrawString("Sound & Music - Alex Sample",vDXFont1, new SolidBrush(Color.White),182,(float)this.scr_y + 480);
-				g.DrawString("Project Advisor & Game Tester - Jordan Example",vDXFont1, new SolidBrush(Color.White),145,(float)this.scr_y + 570);
-				g.DrawString("Special Thanks",vDXFont3,new SolidBrush(Color.White),180,(float)this.scr_y + 650);
-				g.DrawString("~~~~~~~~~~~~~~~~~~",vDXFont1, new SolidBrush(Color.White), 214,(float)this.scr_y + 725);
-				g.DrawString("Thank you for playing our game.",vDXFont1, new SolidBrush(Color.White), 185,(float)this.scr_y + 728 + 90);
-				g.DrawString("May the force be with you !",vDXFont1, new SolidBrush(Color.White), 204,(float)this.scr_y + 728 + 180);
+				g.DrawString("Garabox",vDXFont2,new SolidBrush(Color.White),186,this.scr_y);
+				g.DrawString("was developed by",vDXFont1, new SolidBrush(Color.White), 240,this.scr_y + 60);
+				g.DrawString("   BLUEPINE CO.,LTD.",vDXFont3, new SolidBrush(Color.White), 126,this.scr_y + 75);	
+				g.DrawString("~~~~~~~~~~~~~~~~~~~~",vDXFont1, new SolidBrush(Color.White), 210,this.scr_y + 150);
+				g.DrawString("Game Programmer - Alex Sample",vDXFont1, new SolidBrush(Color.White),167,this.scr_y + 210);
+				g.DrawString("Game Graphics - Alex Sample",vDXFont1, new SolidBrush(Color.White),175,this.scr_y + 300);
+				g.DrawString("Game Design - Alex Sample",vDXFont1, new SolidBrush(Color.White),180,this.scr_y + 390);
+				g.DrawString("Sound & Music - Alex Sample",vDXFont1, new SolidBrush(Color.White),182,this.scr_y + 480);
+				g.DrawString("Project Advisor & Game Tester - Jordan Example",vDXFont1, new SolidBrush(Color.White),145,this.scr_y + 570);
+				g.DrawString("Special Thanks",vDXFont3,new SolidBrush(Color.White),180,this.scr_y + 650);
+				g.DrawString("~~~~~~~~~~~~~~~~~~",vDXFont1, new SolidBrush(Color.White), 214,this.scr_y + 725);
+				g.DrawString("Thank you for playing our game.",vDXFont1, new SolidBrush(Color.White), 185,this.scr_y + 728 + 90);
+				g.DrawString("May the force be with you !",vDXFont1, new SolidBrush(Color.White), 204,this.scr_y + 728 + 180);
 				
 				//matrix
-				g.DrawString(""+ma[this.matrix_pos1],vDXFont1, new SolidBrush(Color.GreenYellow), 70,(float)this.matrix_pos1 * 10);
-				g.DrawString(""+ma[this.matrix_pos2],vDXFont1, new SolidBrush(Color.GreenYellow), 140,(float)this.matrix_pos2 * 10);
-				g.DrawString(""+ma[this.matrix_pos3],vDXFont1, new SolidBrush(Color.GreenYellow), 200,(float)this.matrix_pos3 * 10);	
-				g.DrawString(""+ma[this.matrix_pos4],vDXFont1, new SolidBrush(Color.GreenYellow), 160,(float)this.matrix_pos4 * 10);
-				g.DrawString(""+ma[this.matrix_pos5],vDXFont1, new SolidBrush(Color.GreenYellow), 420,(float)this.matrix_pos5 * 10);
-				g.DrawString(""+ma[this.matrix_pos6],vDXFont1, new SolidBrush(Color.GreenYellow), 440,(float)this.matrix_pos6 * 10);
-				g.DrawString(""+ma[this.matrix_pos7],vDXFont1, new SolidBrush(Color.GreenYellow), 500,(float)this.matrix_pos7 * 10);	
-				g.DrawString(""+ma[this.matrix_pos8],vDXFont1, new SolidBrush(Color.GreenYellow), 560,(float)this.matrix_pos8 * 10);
-				g.DrawString(""+ma[this.matrix_pos9],vDXFont1, new SolidBrush(Color.GreenYellow), 320,(float)this.matrix_pos9 * 10);
-				g.DrawString(""+ma[this.matrix_pos10],vDXFont1, new SolidBrush(Color.GreenYellow), 340,(float)this.matrix_pos10 * 10);			
+				g.DrawString(""+ma[this.matrix_pos1],vDXFont1, new SolidBrush(Color.GreenYellow), 70,this.matrix_pos1 * 10);
+				g.DrawString(""+ma[this.matrix_pos2],vDXFont1, new SolidBrush(Color.GreenYellow), 140,this.matrix_pos2 * 10);
+				g.DrawString(""+ma[this.matrix_pos3],vDXFont1, new SolidBrush(Color.GreenYellow), 200,this.matrix_pos3 * 10);	
+				g.DrawString(""+ma[this.matrix_pos4],vDXFont1, new SolidBrush(Color.GreenYellow), 160,this.matrix_pos4 * 10);
+				g.DrawString(""+ma[this.matrix_pos5],vDXFont1, new SolidBrush(Color.GreenYellow), 420,this.matrix_pos5 * 10);
+				g.DrawString(""+ma[this.matrix_pos6],vDXFont1, new SolidBrush(Color.GreenYellow), 440,this.matrix_pos6 * 10);
+				g.DrawString(""+ma[this.matrix_pos7],vDXFont1, new SolidBrush(Color.GreenYellow), 500,this.matrix_pos7 * 10);	
+				g.DrawString(""+ma[this.matrix_pos8],vDXFont1, new SolidBrush(Color.GreenYellow), 560,this.matrix_pos8 * 10);
+				g.DrawString(""+ma[this.matrix_pos9],vDXFont1, new SolidBrush(Color.GreenYellow), 320,this.matrix_pos9 * 10);
+				g.DrawString(""+ma[this.matrix_pos10],vDXFont1, new SolidBrush(Color.GreenYellow), 340,this.matrix_pos10 * 10);			
 				// Each position wraps after 50. That keeps the ma index below 256 and the y
 				// coordinate (pos * 10) at 510 at most.
 				if(this.matrix_pos1 > 50)
@@ -93,20 +93,20 @@ namespace Garabox
 					// has settled there.
 					if(this.g_scr > 150)
 						this.g_scr = 150;
-					g.DrawString("GAME OVER",vDXFont2, new SolidBrush(Color.White), 140,(float)this.g_scr);
+					g.DrawString("GAME OVER",vDXFont2, new SolidBrush(Color.White), 140,this.g_scr);
 					if(this.g_scr >= 150)
 					{
 						// The loop stops at the '@' sentinel, the last element of str, so the 28
 						// visible characters are drawn.
 						for ( int i = 0 ; str[i] != '@' ; i++)
-							g.DrawString(""+str[i],vDXFont1, new SolidBrush(Color.White),105 + (float)i * 15 ,210 );
+							g.DrawString(""+str[i],vDXFont1, new SolidBrush(Color.White),105 + i * 15 ,210 );
 					}
 					// text_pos wraps to 0 at the sentinel, so the highlight stays within 0..27 and
 					// never shows '@'.
 					if(str[text_pos] == '@')
 						text_pos = 0;
-					g.DrawString(""+str[text_pos],vDXFont1, new SolidBrush(Color.Yellow),105 + (float)text_pos * 15 ,210 );
-					g.DrawString(""+str[text_pos],vDXFont1, new SolidBrush(Color.Yellow),105 + (float)text_pos * 15 ,210 );
+					g.DrawString(""+str[text_pos],vDXFont1, new SolidBrush(Color.Yellow),105 + text_pos * 15 ,210 );
+					g.DrawString(""+str[text_pos],vDXFont1, new SolidBrush(Color.Yellow),105 + text_pos * 15 ,210 );
 				}
 				g.DrawImage(this.top_credits,0,0);
 				g.DrawImage(this.bottom_credits,0,400);
@@ -184,9 +184,9 @@ namespace Garabox
 		//The main code.
 		private void DrawMainGame(Graphics g)
 		{
-			for (y = 0;y<15;y++)
+			for (y = 0;y<Y;y++)
 			{
-				for(x=0;x<15;x++)
+				for(x=0;x<X;x++)
 				{
 					// Tile codes 1, 5 and 9 draw as floor. A code 8 warp cell also shows floor
 					// while the warp is closed.
@@ -457,10 +457,8 @@ namespace Garabox
 								{
 									
 									//Save to file
-									FileStream myFile;
-									BinaryWriter myWriter;
-									myFile	= null;
-									myWriter	= null;
+									FileStream myFile = null;
+									BinaryWriter myWriter = null;
 									// The folder comes from where the current level's file exists:
 									// "level/" beside the working directory, or else "../level/".
 									// The next file's name is zero-padded below 10, so CUR_DUNGEON
@@ -599,11 +597,9 @@ namespace Garabox
 		//for loading map
 		private void DrawLoading(Graphics g)
 		{
-			System.Drawing.Rectangle Rec;
 			// The bar grows with x_loading, drawn 4 pixels narrower than x_loading.
-			Rec = new Rectangle(180,this.ClientSize.Height/2 -30,this.x_loading - 4,30);
-			System.Drawing.Drawing2D.LinearGradientBrush b;
-			b = new System.Drawing.Drawing2D.LinearGradientBrush(Rec,Color.Red,Color.Orange,System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
+			System.Drawing.Rectangle Rec = new Rectangle(180,this.ClientSize.Height/2 -30,this.x_loading - 4,30);
+			System.Drawing.Drawing2D.LinearGradientBrush b = new System.Drawing.Drawing2D.LinearGradientBrush(Rec,Color.Red,Color.Orange,System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
 			g.FillRectangle(b,Rec);
 		
 			g.DrawImage(this.l_border,this.ClientSize.Height/2 - 45,194);

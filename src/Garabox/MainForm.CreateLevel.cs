@@ -47,8 +47,8 @@
 
 		        // x and y are fields, not locals. After this loop, and after the loading loop,
 		        // both are left at 15.
-		        for(this.table_pos = 0, this.y = 0; this.y < 15; this.y++){
-			        for(this.x = 0; this.x < 15; this.x++){
+		        for(this.table_pos = 0, this.y = 0; this.y < Y; this.y++){
+			        for(this.x = 0; this.x < X; this.x++){
 				        // Clearing first matters mainly for a level number with no matching case.
 				        // Without it, the grids would keep the previous level's tiles, because the
 				        // loading switch would write nothing.
@@ -78,8 +78,8 @@
 		        // y = 2 reads entry 33. The last cell, x = 14, y = 14, reads entry 224. Each table
 		        // must therefore hold at least 225 entries. Swapping the loops would transpose
 		        // every level.
-		        for(this.y = 0; this.y < 15; this.y++){
-			        for(this.x = 0; this.x < 15; this.x++){
+		        for(this.y = 0; this.y < Y; this.y++){
+			        for(this.x = 0; this.x < X; this.x++){
 				        // The switch is evaluated again for every cell. Each case copies the same
 				        // table entry into all three grids, so Set_Level, Set_Walk and Set_Box
 				        // always start out identical for a freshly loaded level.

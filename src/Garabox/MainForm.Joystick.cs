@@ -1010,7 +1010,7 @@ namespace Garabox
                         // retry sound is started before the level is rebuilt.
                         if (i == 0)
                         {
-                            if (GS_STATE == 0)
+                            if (GS_STATE == GameState.P_PLAY)
                             {
                                 mySound.PlaySoundRetry();
                                 CreateLevel(myMap.CUR_DUNGEON, 0);
@@ -1052,7 +1052,7 @@ namespace Garabox
                                     }
                                     // GS_STATE goes back to 0 before the level is built. After
                                     // this, button 0 restarts the level and button 8 does nothing.
-                                    GS_STATE = 0;
+                                    GS_STATE = GameState.P_PLAY;
                                     // Level 0 is built with a second argument of 1. The restart
                                     // call above passes the current dungeon and 0 instead.
                                     CreateLevel(0, 1);

@@ -17,11 +17,10 @@ namespace Garabox
 		/// </summary>
 		private void OnKeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{	
-			string keyDown = null;
-			keyDown = e.KeyCode.ToString();
+			string keyDown = e.KeyCode.ToString();
 			// Movement and restart need both the keyboard flag and GS_STATE 0. Any other state
 			// skips the whole switch.
-			if(enableKeyboard && GS_STATE == 0)
+			if(enableKeyboard && GS_STATE == GameState.P_PLAY)
 			{
 				
 				// KeyCode names are matched as upper-case strings, so each case label must be the
@@ -1001,10 +1000,8 @@ namespace Garabox
 					{
 						// Progress is written before play starts. FileMode.Create replaces any
 						// existing file at that path.
-						FileStream FS ;
-						BinaryWriter w;
-						FS = new FileStream(@"level/level_01.nui",FileMode.Create);			
-						w = new BinaryWriter(FS);
+						FileStream FS = new FileStream(@"level/level_01.nui",FileMode.Create);			
+						BinaryWriter w = new BinaryWriter(FS);
 						// The first password value is stored with 555 added. For example, 10 is
 						// written as 565.
 						w.Write(myMap.MAP_PASSWORD[0]+555);
@@ -1014,7 +1011,7 @@ namespace Garabox
 					catch(Exception) {}
 					// The state is switched to play before the level is built, so arrow keys work
 					// on the very next key press.
-					GS_STATE = 0;
+					GS_STATE = GameState.P_PLAY;
 					// A new game always starts at level 0, with second argument 1. Space uses 0
 					// instead.
 					CreateLevel(0,1);

@@ -11,7 +11,7 @@ namespace Garabox
     {
         private void OnKeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			if (e.KeyCode==(Keys)27) {this.Close();}
+			if (e.KeyCode==Keys.Escape) {this.Close();}
 			// Releasing any key clears every direction and space flag, not only the one released.
 			up=down=left=right=space=false;
 			this.Invalidate();
@@ -122,7 +122,7 @@ namespace Garabox
 				{
 					x_loading = 1;
 					b_warp_open = false;
-					GS_STATE = 0;
+					GS_STATE = GameState.P_PLAY;
 					bd_fadein = true;
 					d_fadein = 0;
 				}
@@ -171,7 +171,7 @@ namespace Garabox
 			// Any GS_STATE other than 0-4 paints nothing.
 			switch(GS_STATE)
 			{
-				case 0: DrawMainGame(g);
+				case GameState.P_PLAY: DrawMainGame(g);
 
 					break;
 				case 1: DrawIntroduction(g);
@@ -192,22 +192,16 @@ namespace Garabox
 			Font arial1m = new Font("Arial",11);
 			Font arialboldm = new Font("Arial Black",34);
 			Font arial8 = new Font("Arial",8);
-			string temp = "";
-			string temp2 = "";
-			string temp3 = "";
-			string temp4 = "";
-			string temp5 = "";
+			string s_dungeon = "";
+			string s_move = "";
 			string s_box = "";
 			// The dungeon is shown as CUR_DUNGEON + 1, so padding tests the raw value below 9. Raw
 			// 8 shows "09" and raw 9 shows "10". Moves are shown raw, so that test uses 10.
-			if (myMap.CUR_DUNGEON < 9) { temp = "Current Dungeon : 0"; } else { temp = "Current Dungeon : "; }
-			if (myMap.CUR_MOVE < 10) { temp3 = "Character Moved : 0"; } else { temp3 = "Character Moved : "; }
-			temp2 = Convert.ToString(myMap.CUR_DUNGEON+1);
-			temp4 = Convert.ToString(myMap.CUR_MOVE);
-			temp5 = Convert.ToString(myMap.CUR_BOX);
-			temp = temp + temp2;
-			temp3 = temp3 + temp4;
-			s_box = s_box + temp5;
+			if (myMap.CUR_DUNGEON < 9) { s_dungeon = "Current Dungeon : 0"; } else { s_dungeon = "Current Dungeon : "; }
+			if (myMap.CUR_MOVE < 10) { s_move = "Character Moved : 0"; } else { s_move = "Character Moved : "; }
+			s_dungeon = s_dungeon + Convert.ToString(myMap.CUR_DUNGEON+1);
+			s_move = s_move + Convert.ToString(myMap.CUR_MOVE);
+			s_box = s_box + Convert.ToString(myMap.CUR_BOX);
 			if (bEnable)
 			{g.DrawImage(menu,430,10);}
 			
@@ -220,10 +214,10 @@ namespace Garabox
 			g.FillPolygon(sb_main,pc);
             g.FillPolygon(sb_sub, pc2);
 			// Each label is drawn twice, 1px apart, in black then white, to give a drop shadow.
-			g.DrawString(temp,arialm,new SolidBrush(Color.Black),416,383);
-			g.DrawString(temp,arialm,new SolidBrush(Color.White),417,384);
-			g.DrawString(temp3,arial1m,new SolidBrush(Color.Black),434,403);
-			g.DrawString(temp3,arial1m,new SolidBrush(Color.White),435,404);
+			g.DrawString(s_dungeon,arialm,new SolidBrush(Color.Black),416,383);
+			g.DrawString(s_dungeon,arialm,new SolidBrush(Color.White),417,384);
+			g.DrawString(s_move,arial1m,new SolidBrush(Color.Black),434,403);
+			g.DrawString(s_move,arial1m,new SolidBrush(Color.White),435,404);
 			g.DrawString(s_box,arialboldm,new SolidBrush(Color.Black),526,40);
 			if (bEnable)
             { g.DrawString(s_box, arialboldm, new SolidBrush(Color.FloralWhite), 525, 39); }
@@ -336,11 +330,10 @@ namespace Garabox
 					// gray.
 					g.DrawString(""+(char)q,arimm,new SolidBrush(Color.Gray),13,4+(j*10));
 					g.DrawString(""+(char)q,arimm,new SolidBrush(Color.Gray),620,4+(j*10));
-                    Color color = Color.Red;
 					if (OpenSoundWarp)
 					{	
-						g.DrawString(""+(char)q,arimm,new SolidBrush(color),13,4+(j*10));
-						g.DrawString(""+(char)q,arimm,new SolidBrush(color),620,4+(j*10));
+						g.DrawString(""+(char)q,arimm,new SolidBrush(Color.Red),13,4+(j*10));
+						g.DrawString(""+(char)q,arimm,new SolidBrush(Color.Red),620,4+(j*10));
 					}
 				}
 				// Falling characters are drawn only while bEBlink is set. Their colour is
@@ -348,9 +341,7 @@ namespace Garabox
 				// trail is also drawn white on two rows for emphasis.
 				if (bEBlink)
 				{
-					Color c;
-                    
-					c = Color.WhiteSmoke;
+					Color c = Color.WhiteSmoke;
 					if (OpenSoundWarp)
 					{
 						c = Color.Red;

@@ -118,9 +118,9 @@ namespace Garabox
 		
 		//Once a level is loaded, we need to save it so that we can load it again
 		//once a player fails the puzzle
-		public int [,] Set_Level = new int [15 ,15] ;
-		public int [,] Set_Walk  = new int [15 ,15] ;
-		public int [,] Set_Box   = new int [15 ,15] ;
+		public int [,] Set_Level = new int [X ,Y] ;
+		public int [,] Set_Walk  = new int [X ,Y] ;
+		public int [,] Set_Box   = new int [X ,Y] ;
 		
 		//These variables are used when save a level and load it.
 		private int [] B_TileX_2= new int [10]  ;
@@ -128,9 +128,9 @@ namespace Garabox
 		private int [] B_PosX_2 = new int [10];  // Multiple Rocks 
 		private int [] B_PosY_2 = new int [10] ;
 		
-        public int [,] Set_Level2 = new int [15 ,15] ;
-		public int [,] Set_Walk2  = new int [15 ,15] ;
-		public int [,] Set_Box2   = new int [15 ,15] ;
+        public int [,] Set_Level2 = new int [X ,Y] ;
+		public int [,] Set_Walk2  = new int [X ,Y] ;
+		public int [,] Set_Box2   = new int [X ,Y] ;
 		
 		//Read index into the level table that CreateLevel copies
 		public int table_pos ;
