@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Microsoft.DirectX;
 using Microsoft.DirectX.DirectSound;
 
 namespace CalsaDex

@@ -2,9 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using Microsoft.DirectX;
-using Microsoft.DirectX.DirectSound;
-using Microsoft.DirectX.DirectInput;
 
 namespace Garabox
 {
@@ -668,11 +665,11 @@ namespace Garabox
 				//Stream Close.
 				myFile.Close();
 				reader.Close();
-				//point
+				//Keyboard
 				this.menuItem11.Enabled = true;
-				//title
+				//Joystick
 				this.menuItem12.Enabled = true;
-				//license
+				//Retry
 				this.menuItem4.Enabled = true;
 			}
 			catch (Exception e)

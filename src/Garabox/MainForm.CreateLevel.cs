@@ -1,6 +1,4 @@
     using System.Windows.Forms;
-    using Microsoft.DirectX.DirectInput;
-    using Microsoft.DirectX.DirectSound;
     
     namespace Garabox
     {

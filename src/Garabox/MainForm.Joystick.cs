@@ -1,9 +1,6 @@
 using System;
 using System.IO;
-using System.IO.Ports;
 using System.Windows.Forms;
-using System.Resources;
-using Microsoft.DirectX.DirectInput;
 
 namespace Garabox
 {
